@@ -61,8 +61,8 @@ public class BonuseButtons : MonoBehaviour {
             StartCoroutine(destroingTimer());
             if (actoin == "ManyScore")
             {
-                // Replays the clip whenever it stops and the burst animator is inactive, so the
-                // sound repeats until the bubble is tapped.
+                // Starts the looping clip when it isn't playing and the burst animator is inactive,
+                // so the sound repeats until the bubble is tapped.
                 if (!BonusSors.isPlaying && !animBoom.isActiveAndEnabled)
                 {
                     BonusSors.loop = true;
@@ -70,7 +70,8 @@ public class BonuseButtons : MonoBehaviour {
                     BonusSors.playOnAwake = true;
                     if (bonusClips[2] != null)
                     {
-                        BonusSors.PlayOneShot(bonusClips[2]);
+                        BonusSors.clip = bonusClips[2];
+                        BonusSors.Play();
                     }
                 }
             }
@@ -82,7 +83,8 @@ public class BonuseButtons : MonoBehaviour {
                     BonusSors.loop = true;
                     BonusSors.volume = GlobalSettin.sound / 3;
                     BonusSors.playOnAwake = true;
-                    BonusSors.PlayOneShot(bonusClips[1]);
+                    BonusSors.clip = bonusClips[1];
+                    BonusSors.Play();
                 }
             }
             if (Input.GetKey("e"))

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: only what src/ calls, a scene and the frame loop (Engine.Frame).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -103,15 +102,18 @@ namespace UnityEngine {
     public class AudioSource : Component {
         public bool loop, playOnAwake;
         public float volume = 1, pitch = 1;
+        public AudioClip clip;
         public List<AudioClip> played = new();
         float end;
-        public bool isPlaying => Time.time < end;
+        public bool isPlaying => Time.time < end || loop && end > 0;
 
-        public void PlayOneShot(AudioClip clip)
+        public void Play()
         {
             played.Add(clip);
-            end = Math.Max(end, Time.time + clip.length);
+            end = Time.time + clip.length;
         }
+
+        public void PlayOneShot(AudioClip clip) => played.Add(clip);
     }
 
     public struct Vector3(float x, float y, float z) {

@@ -57,7 +57,7 @@ public class BubbleTests {
         Assert.Equal(0.2f, bubble.GetComponent<AudioSource>().volume, 3);
         Step("tap");
         Run(1);
-        Assert.Equal(new[] { clip, clip, 0 }, clips);
+        Assert.Equal(new[] { clip, 0 }, clips);
     }
 
     [Fact]
