@@ -14,11 +14,11 @@ public class Button : MonoBehaviour {
 	}
     void OnMouseDown()
     {
-        transform.localScale = new Vector3(transform.localScale.x + 0.05f, transform.localScale.y + 0.05f, transform.localScale.z + 0.05f);
+        transform.localScale = new Vector3(transform.localScale.x + koeficScale, transform.localScale.y + koeficScale, transform.localScale.z + koeficScale);
     }
 
     void OnMouseUp()
     {
-        transform.localScale = new Vector3(transform.localScale.x - 0.05f, transform.localScale.y - 0.05f, transform.localScale.z - 0.05f);
+        transform.localScale = new Vector3(transform.localScale.x - koeficScale, transform.localScale.y - koeficScale, transform.localScale.z - koeficScale);
     }
 }

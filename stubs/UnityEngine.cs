@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: only what src/ calls, a scene and the frame loop (Engine.Frame).
+// Stand-in for the Unity engine: only what src/ calls, a scene and the frame loop.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
